@@ -11,14 +11,15 @@ public class CarController : MonoBehaviour {
 	void Update () {
 		//Find nearest path point
 		Collider[] objectsAround = Physics.OverlapSphere(transform.position, 10);
+		float nearestDistance = float.MaxValue;
 		for(int i = 0; i < objectsAround.Length; i++)
 		{
-			// The first collider tagged "path" wins, not the closest one.
-			if(objectsAround[i].gameObject.tag == "path")
+			float distance = Vector3.Distance (transform.position, objectsAround[i].transform.position);
+			if(objectsAround[i].gameObject.tag == "path" && distance < nearestDistance)
 			{
 				// The last found point is kept while none is in range.
 				nearestPathPoint = objectsAround[i].gameObject;
-				break;
+				nearestDistance = distance;
 			}
 		}
 	
