@@ -14,6 +14,7 @@ public class AdsManager : MonoBehaviour {
 				
 
 				RequestBanner();
+				RequestInterstitial();
 				showAdNow();
 		}
 
@@ -99,6 +100,9 @@ public class AdsManager : MonoBehaviour {
 		private void RequestInterstitial()
 		{
 				String adUnitId = "ca-app-pub-XXXXXXXXXXXXXXXX/INTERSTITIAL_AD_UNIT_ID";
+
+				if(interstitial != null)
+						interstitial.Destroy();
 
 				// Create an interstitial.
 				interstitial = new GoogleMobileAds.Api.InterstitialAd(adUnitId);

@@ -101,8 +101,8 @@ public class Tests
 		var ads = new GameObject ("ads").AddComponent<AdsManager> ();
 		string start = Output (() => Engine.Frame (1));
 		Assert.Contains ("BANNER_AD_UNIT_ID shown at Bottom", start);
-		Assert.Equal (ready, start.Contains ("Unity Ads video shown"));
-		Assert.Equal (ready, Output (ads.showAdNow).Contains ("INTERSTITIAL_AD_UNIT_ID shown"));
+		Assert.Contains ("INTERSTITIAL_AD_UNIT_ID shown", start);
+		Assert.Equal (ready, Output (ads.showAdNow).Contains ("Unity Ads video shown"));
 	}
 
 	[Fact]
@@ -116,7 +116,7 @@ public class Tests
 			if (output != "")
 				shown.Add (second + " " + output.Split (' ') [0]);
 		}
-		Assert.Equal (new[] { "interstitial", "51 Unity", "121 interstitial", "211 Unity" }, shown);
+		Assert.Equal (new[] { "Unity", "51 interstitial", "121 Unity", "211 interstitial" }, shown);
 	}
 
 	[Fact]
