@@ -5,7 +5,7 @@ public class AIHumanScript : MonoBehaviour
 	public Transform path;
 	public Transform currentDest;
 	public int currentDestNumber;
-	private bool isThretened = false;
+	private bool isThreatened = false;
 	private bool isDead = false;
 	public bool isMovingForward = true;
 	private float ManSpeed = 5f;
@@ -24,33 +24,33 @@ public class AIHumanScript : MonoBehaviour
 		// Any collider tagged Player within 150 units keeps this pedestrian alive; with none, it
 		// destroys itself.
 		Collider[] objectsAround = Physics.OverlapSphere (transform.position, 150);
-		bool noPlayerFind = true;
+		bool noPlayerFound = true;
 		for (int i = 0; i < objectsAround.Length; i++) {
 			if (objectsAround [i].gameObject.tag == "Player") {
-				noPlayerFind = false;
+				noPlayerFound = false;
 				break;
 			}
 		}
 		
-		if(noPlayerFind == true){
+		if(noPlayerFound == true){
 			Destroy (gameObject);
 		}
 		
 		// Within 10 units of the player the pedestrian stops, and it walks again on the first
 		// frame the player is out of range.
-		Collider[] threads = Physics.OverlapSphere (transform.position, 10);
-		isThretened = false;
-		for (int i = 0; i < threads.Length; i++) {
-			if (threads [i].gameObject.tag == "Player")
+		Collider[] threats = Physics.OverlapSphere (transform.position, 10);
+		isThreatened = false;
+		for (int i = 0; i < threats.Length; i++) {
+			if (threats [i].gameObject.tag == "Player")
 			{
 				isMoving = false;
-				isThretened = true;
+				isThreatened = true;
 				break;
 			}
 		}
 		
 		
-		if(isThretened == false)
+		if(isThreatened == false)
 		{
 			isMoving = true;
 		}
